@@ -175,8 +175,12 @@ namespace WindowsFormsApplication1
             }
             else tmp++;
 
-            // A new bitmap is created every tick and replaces the previous background image.
+            // A new bitmap is created every tick and replaces the previous background image,
+            // which is released together with this tick's graphics context.
+            g.Dispose();
+            Image old = pictureBox1.BackgroundImage;
             pictureBox1.BackgroundImage = myBitmap;
+            if (old != null) old.Dispose();
         }
 
         private void timer1_Tick(object sender, EventArgs e)

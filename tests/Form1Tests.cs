@@ -60,7 +60,11 @@ namespace WindowsFormsApplication1.Tests
 
                 tickTo(22);   // the pause: only the black background
                 Assert.False(white(0, 0));
-                tickTo(23);   // the diamond, corners 141 from the centre
+                var frame = box.BackgroundImage;
+                var graphics = (Graphics)typeof(Form1).GetField("g", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                tickTo(23);   // the diamond, corners 141 from the centre; the last frame and its graphics are released
+                Assert.Throws<ArgumentException>(() => frame.Width);
+                Assert.Throws<ArgumentException>(() => graphics.SmoothingMode);
                 Assert.True(white(0, 0));
                 Assert.True(white(0, -130));
                 Assert.False(white(90, -90));
