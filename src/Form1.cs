@@ -39,8 +39,8 @@ namespace WindowsFormsApplication1
         Point[] pointTrR, pointTrD, pointTrL, pointTrTop; // новые треугольники
         // Текущий угол отклонения
         int alpfa = 0;
-        int tmp1 = 0;
-        int tmp = 0;
+        int pauseBeforeShrink = 0;
+        int pauseBeforeTurn = 0;
 
         public Form1()
         {
@@ -82,16 +82,16 @@ namespace WindowsFormsApplication1
             // Заполняем фигуру
             g.FillPolygon(fill, myPoint);
 
-            // tmp counts the first 21 ticks before anything moves; resetting tmp to 0 at the end
-            // of a cycle repeats this pause.
-            if (tmp > 20)
+            // pauseBeforeTurn counts the first 21 ticks before anything moves; resetting it to 0 at
+            // the end of a cycle repeats this pause.
+            if (pauseBeforeTurn > 20)
             {
                 // One degree per tick until the square, defined as a diamond, has turned 45
                 // degrees into an upright square with corners near (±99,±99).
                 if (alpfa < 45)
                 {
                     alpfa++;
-                    tmp1 = 0;
+                    pauseBeforeShrink = 0;
                     myPoint[0] = rotate(myPointConst[0], alpfa);
                     myPoint[1] = rotate(myPointConst[1], alpfa);
                     myPoint[2] = rotate(myPointConst[2], alpfa);
@@ -99,9 +99,9 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    // Once turned, tmp1 counts 41 more ticks of pause before shrinking starts;
-                    // tmp1 is cleared on every rotation step, so the pause restarts each cycle.
-                    if (tmp1 > 40)
+                    // Once turned, pauseBeforeShrink counts 41 more ticks before shrinking starts; it is
+                    // cleared on every rotation step, so the pause restarts each cycle.
+                    if (pauseBeforeShrink > 40)
                     {
                         // Each tick moves every corner one unit diagonally toward the centre until
                         // corner 0 reaches X = 70; the triangles are reset to their starting
@@ -165,15 +165,15 @@ namespace WindowsFormsApplication1
                                 myPoint[1] = myPointConst[1];
                                 myPoint[2] = myPointConst[2];
                                 myPoint[3] = myPointConst[3];
-                                tmp = 0;
+                                pauseBeforeTurn = 0;
                                 alpfa = 0;
                             }
                         }
                     }
-                    else tmp1++;
+                    else pauseBeforeShrink++;
                 }
             }
-            else tmp++;
+            else pauseBeforeTurn++;
 
             // A new bitmap is created every tick and replaces the previous background image,
             // which is released together with this tick's graphics context.
