@@ -10,7 +10,7 @@ namespace WindowsFormsApplication1
         Bitmap myBitmap;
         // графический контекст, связанный  с myBitmap
         Graphics g;
-        // Размеры шахматного блока
+        // Шаг смещения за тик (в button1_Click — множитель удаления треугольников)
         int t;
 
         /// <summary>
