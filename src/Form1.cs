@@ -65,12 +65,12 @@ namespace WindowsFormsApplication1
 
         private void draw()
         {
-            // 1. Создаем графический контекст
+            // Создаем графический контекст
             myBitmap = new Bitmap(pictureBox1.Width, pictureBox1.Height);
             g = Graphics.FromImage(myBitmap);
 
             
-            // 3. Заливаем фон и рисуем границу окна
+            // Заливаем фон
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             // The fill covers a fixed 500x400 area starting at the bitmap's top-left; any part of
             // the bitmap outside that stays transparent.
